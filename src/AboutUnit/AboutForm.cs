@@ -61,10 +61,10 @@ namespace AboutUnit
          this.PictureBox1.Top = 2;
          // The bitmap is looked for in the folder the executing assembly was loaded from, so it
          // has to be shipped beside the program.
-         FBmpFn = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + "LitroMerka.bmp";
+         FBmpFn = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerka.bmp";
          if (System.IO.File.Exists(FBmpFn))
          {
-            BMP = new global::System.Drawing.Bitmap(FBmpFn);
+            BMP = new global::System.Drawing.Bitmap(System.IO.File.OpenRead(FBmpFn));
             this.PictureBox1.Width = BMP.Width;
             this.PictureBox1.Height = BMP.Height;
             // Centering uses the screen's working area, not the form width. A 240-pixel area and a

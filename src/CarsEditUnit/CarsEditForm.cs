@@ -9,6 +9,7 @@ using Garvezo.WindowsCE;
 
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Math = System.Math;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 
@@ -220,8 +221,8 @@ namespace CarsEditUnit
             int BtnH;
             ScreenY = Screen.PrimaryScreen.WorkingArea.Height;
             // Both files are looked for in the folder of the running assembly.
-            CarsEditUnit.Units.CarsEditUnit.XmlDATA = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + "LitroMerkaData.xml";
-            CarsEditUnit.Units.CarsEditUnit.XmlSchema = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + "LitroMerkaSchema.xml";
+            CarsEditUnit.Units.CarsEditUnit.XmlDATA = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerkaData.xml";
+            CarsEditUnit.Units.CarsEditUnit.XmlSchema = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerkaSchema.xml";
             ListBox1.Items.Clear();
             ColCARS = 0;
             // If either file is missing, the data set is left untouched and the list stays empty.

@@ -119,8 +119,8 @@ namespace CarsUnit
          (JustADataUnit.Units.JustADataUnit.Global_DataView1) = new global::System.Data.DataView();
          (JustADataUnit.Units.JustADataUnit.Global_DataSet1).DataSetName = "LitroMerka";
          (JustADataUnit.Units.JustADataUnit.Global_DataSet1).Locale = new global::System.Globalization.CultureInfo("ru-RU");
-         CarsUnit.Units.CarsUnit.XmlDATA = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + "LitroMerkaData.xml";
-         CarsUnit.Units.CarsUnit.XmlSchema = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + "LitroMerkaSchema.xml";
+         CarsUnit.Units.CarsUnit.XmlDATA = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerkaData.xml";
+         CarsUnit.Units.CarsUnit.XmlSchema = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerkaSchema.xml";
          // Both files are needed. If either is missing, no car buttons are made and the data set
          // stays empty.
          if (System.IO.File.Exists(CarsUnit.Units.CarsUnit.XmlDATA) && System.IO.File.Exists(CarsUnit.Units.CarsUnit.XmlSchema))

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Math = System.Math;
 using Borland.Delphi;
 using Garvezo.WindowsCE;
 using DataEditUnit.Units;

@@ -164,6 +164,7 @@ namespace InputUnit {
       Units.InputUnit.probeg = 0;
       this.DigLabel.Text = (string)(@"");
       this.DigLabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace.ToString(), 16, FontStyle.Bold);
+      this.DigLabel.Height = this.DigLabel.PreferredHeight;
       this.DigLabel.ForeColor = Color.Red;
       Rectangle r1 = Screen.PrimaryScreen.WorkingArea;
       kx = r1.Width;

@@ -319,8 +319,8 @@ namespace MainForm
         private void frmMain_Load(object sender, System.EventArgs e)
         {
             // The data and schema files sit in the same folder as the executable.
-            MainForm.Units.MainForm.XmlDATA = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\LitroMerkaData.xml";
-            MainForm.Units.MainForm.XmlSchema = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\LitroMerkaSchema.xml";
+            MainForm.Units.MainForm.XmlDATA = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\LitroMerkaData.xml";
+            MainForm.Units.MainForm.XmlSchema = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\LitroMerkaSchema.xml";
             int BtnHeigth;
             int ScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
             int ScreenHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;

@@ -15,7 +15,7 @@ namespace Borland.Delphi
     public interface IProxySystemSupport
     {
         bool GetMethodAddress(
-            [TAliasType(typeof(ClassRef))] ClassRef AClass, 
+            [TAliasType(typeof(b))] b AClass, 
             [System.Runtime.InteropServices.In] string AName, 
             out System.Reflection.MemberInfo ACode
         );
@@ -226,7 +226,7 @@ namespace DataEditUnit.Units
         public static string gs_TextBox4;
         public static string gs_TextBox5;
         public static string gs_TextBox6;
-        public static Borland.Delphi.TDateTime OldTime;
+        public static Borland.Vcl.TDateTime OldTime;
         public static bool IsFullTank;
         static DataEditUnit() {
             Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
