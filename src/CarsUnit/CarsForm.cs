@@ -226,7 +226,7 @@ namespace CarsUnit
                    }
                }
                //******Добавляем поле COMMENT к таблице FUEL******
-               if ( !(((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["FUEL"]).Columns).Contains("COMMENTS") )
+               if ((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables.IndexOf("FUEL") != -1 && !(((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["FUEL"]).Columns).Contains("COMMENTS") )
                {
                    try
                    {
