@@ -57,7 +57,7 @@ static class Ui
             // and may open a modal form whose loop goes on ticking.
             timer.Tick += delegate
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f.Modal && f.DialogResult != DialogResult.None));
                 if (top == null || posted)
                     return;
                 if (Failure != null || DateTime.Now - last > TimeSpan.FromSeconds(5))
@@ -135,7 +135,7 @@ static class Ui
         {
             if (said != null)
                 said.Add(Said(f));
-            Field<Button[]>(f, "buttons").First(b => b != null && b.DialogResult == result).PerformClick();
+            Field<Button[]>(f, "buttons").First(b => b != null && b.Text == result.ToString()).PerformClick();
         };
     }
 
