@@ -8,28 +8,25 @@ using System.Runtime.CompilerServices;
 
 namespace Borland.Delphi
 {
+    // The attributes carry the compiler's notes on units, helpers and types; nothing reads them.
     public class TUnitNameAttribute : Attribute
     {
-        public readonly string UnitName;
-        public TUnitNameAttribute(string AUnitName) { UnitName = AUnitName; }
+        public TUnitNameAttribute(string AUnitName) { }
     }
 
     public class TClassHelperAttribute : Attribute
     {
-        public readonly Type HelpedType;
-        public TClassHelperAttribute(Type AType) { HelpedType = AType; }
+        public TClassHelperAttribute(Type AType) { }
     }
 
     public class TMethodAttribute : Attribute
     {
-        public readonly int Flags;
-        public TMethodAttribute(int AFlags) { Flags = AFlags; }
+        public TMethodAttribute(int AFlags) { }
     }
 
     public class TAliasTypeAttribute : Attribute
     {
-        public readonly Type AliasType;
-        public TAliasTypeAttribute(Type AType) { AliasType = AType; }
+        public TAliasTypeAttribute(Type AType) { }
     }
 
     public class TSubrangeAttribute : Attribute
@@ -38,14 +35,7 @@ namespace Borland.Delphi
 
     public class TUInt32SubrangeAttribute : Attribute
     {
-        public readonly uint MinValue, MaxValue;
-        public readonly Type BaseType;
-        public TUInt32SubrangeAttribute(uint AMinValue, uint AMaxValue, Type ABaseType)
-        {
-            MinValue = AMinValue;
-            MaxValue = AMaxValue;
-            BaseType = ABaseType;
-        }
+        public TUInt32SubrangeAttribute(uint AMinValue, uint AMaxValue, Type ABaseType) { }
     }
 
     /// <summary>

@@ -107,6 +107,7 @@ namespace Borland.Vcl.Units
 
         public static string FloatToStrF(double Value, TFloatFormat Format, int Precision, int Digits)
         {
+            // ffGeneral and ffExponent take Precision significant digits, the others Digits decimals.
             bool Significant = Format == TFloatFormat.ffGeneral || Format == TFloatFormat.ffExponent;
             return Value.ToString("GEFNC"[(int)Format].ToString() + (Significant ? Precision : Digits), TThreadHelper.CurrentCulture());
         }
