@@ -41,7 +41,8 @@ static class Ui
 
     /// <summary>
     /// Calls start on the UI thread; the steps act on the forms it shows. A failed step, or a form
-    /// still open a while after the last step, closes every form and fails the test.
+    /// still open a while after the last step, closes every form and fails the test, and so does
+    /// an end before the last step.
     /// </summary>
     public static void Run(Action start, params Action<Form>[] steps)
     {
@@ -83,6 +84,8 @@ static class Ui
             try { start(); }
             catch (Exception e) { Failure = Failure ?? e; }
             timer.Dispose();
+            if (next < steps.Length)
+                Failure = Failure ?? new Exception("the program ended before step " + next);
             done.Set();
         });
         done.Wait();
