@@ -72,7 +72,7 @@ namespace Borland.Vcl.Units
 
     public sealed class SysUtils
     {
-        private static readonly Regex FormatDirective = new Regex(@"%(?:(\d+|\*):)?(-)?(\d+|\*)?(?:\.(\d+|\*))?([dumefgnpsx%])", RegexOptions.IgnoreCase);
+        private static readonly Regex FormatDirective = new Regex(@"%(?:(\d+):)?(-)?(\d+|\*)?(?:\.(\d+|\*))?([dumefgnpsx%])", RegexOptions.IgnoreCase);
 
         public static char DecimalSeparator
         {
@@ -126,7 +126,7 @@ namespace Borland.Vcl.Units
                 if (Kind == '%')
                     return "%";
                 if (M.Groups[1].Success)
-                    ArgIndex = M.Groups[1].Value == "*" ? Convert.ToInt32(Args[ArgIndex++]) : int.Parse(M.Groups[1].Value);
+                    ArgIndex = int.Parse(M.Groups[1].Value);
                 int Width = !M.Groups[3].Success ? 0 : M.Groups[3].Value == "*" ? Convert.ToInt32(Args[ArgIndex++]) : int.Parse(M.Groups[3].Value);
                 int Prec = !M.Groups[4].Success ? -1 : M.Groups[4].Value == "*" ? Convert.ToInt32(Args[ArgIndex++]) : int.Parse(M.Groups[4].Value);
                 object Arg = Args[ArgIndex++];
