@@ -108,8 +108,8 @@ namespace Borland.Vcl.Units
         public static string FloatToStrF(double Value, TFloatFormat Format, int Precision, int Digits)
         {
             // ffGeneral and ffExponent take Precision significant digits, the others Digits decimals.
-            bool Significant = Format == TFloatFormat.ffGeneral || Format == TFloatFormat.ffExponent;
-            return Value.ToString("GEFNC"[(int)Format].ToString() + (Significant ? Precision : Digits), TThreadHelper.CurrentCulture());
+            int Count = Format == TFloatFormat.ffGeneral ? Precision : Format == TFloatFormat.ffExponent ? Precision - 1 : Digits;
+            return Value.ToString("GEFNC"[(int)Format].ToString() + Count, TThreadHelper.CurrentCulture());
         }
 
         /// <summary>
@@ -149,9 +149,8 @@ namespace Borland.Vcl.Units
                             Text = Text.Substring(0, Prec);
                         break;
                     default:
-                        int Digits = Prec >= 0 ? Prec : Kind == 'e' || Kind == 'g' ? 15 : 2;
-                        string Spec = Kind == 'e' ? "E" + (Digits - 1) : Kind == 'm' ? "C" + Digits : Kind.ToString().ToUpperInvariant() + Digits;
-                        Text = Convert.ToDouble(Arg).ToString(Spec, Culture);
+                        // e, g, f, n and m: 15 significant digits or 2 decimals unless a precision is given.
+                        Text = FloatToStrF(Convert.ToDouble(Arg), (TFloatFormat)"gefnm".IndexOf(Kind), Prec >= 0 ? Prec : 15, Prec >= 0 ? Prec : 2);
                         break;
                 }
                 return M.Groups[2].Success ? Text.PadRight(Width) : Text.PadLeft(Width);
