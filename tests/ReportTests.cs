@@ -28,8 +28,14 @@ public class ReportTests
     {
         WriteLada();
         var reports = new List<string[]>();
-        Program(Click("Lada"), Click("Результат"), Read(reports), Click("Всё понятно"), Click("Главное меню"), Click("Выход"));
-        Assert.Equal(new[] { "1000", "3", "105.00", "5250.00", "6.50", "3.25" }, reports.Single());
+        Program(Click("Lada"), Click("Результат"), Read(reports), Click("Всё понятно"), f =>
+        {
+            Files.Delete();
+            Click("Результат")(f);
+        }, Read(reports), Click("Всё понятно"), Click("Главное меню"), Click("Выход"));
+        // With the files gone, the report is built from the data already loaded.
+        var lada = new[] { "1000", "3", "105.00", "5250.00", "6.50", "3.25" };
+        Assert.Equal(new[] { lada, lada }, reports);
     }
 
     [Fact]

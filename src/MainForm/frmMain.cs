@@ -363,9 +363,13 @@ namespace MainForm
         private void RepButton_Click(object sender, System.EventArgs e)
         {
             {
-                JustADataUnit.Units.JustADataUnit.Global_DataSet1.Reset();
-                JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXmlSchema(MainForm.Units.MainForm.XmlSchema);
-                JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXml(MainForm.Units.MainForm.XmlDATA);
+                // As on the save path, the files are read only when both exist.
+                if (File.Exists(MainForm.Units.MainForm.XmlDATA) && File.Exists(MainForm.Units.MainForm.XmlSchema))
+                {
+                    JustADataUnit.Units.JustADataUnit.Global_DataSet1.Reset();
+                    JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXmlSchema(MainForm.Units.MainForm.XmlSchema);
+                    JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXml(MainForm.Units.MainForm.XmlDATA);
+                }
                 int I;
                 double SumMoney = 0;
                 int kmAmount = 0;
