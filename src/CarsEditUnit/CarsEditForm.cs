@@ -336,11 +336,11 @@ namespace CarsEditUnit
                 {
                     try
                     {
-                        ListBox1.Items.Add(TextBox1.Text);
                         DataRow NESRow;
                         NESRow = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].NewRow();
                         NESRow["NAME"] = TextBox1.Text;
                         JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.Add(NESRow);
+                        ListBox1.Items.Add(TextBox1.Text);
                         JustADataUnit.Units.JustADataUnit.Global_DataSet1.AcceptChanges();
                         TextBox1.Text = "";
                         OKButton.DialogResult = DialogResult.OK;

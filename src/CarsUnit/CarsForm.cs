@@ -320,6 +320,7 @@ namespace CarsUnit
              System.Windows.Forms.MessageBox.Show("Для вступления изменений в силу необходимо перезапустить программу", "LitroMerka");
              this.Close();
          }
+         EF.Dispose();
       }
       
       private void  CarsForm_Resize(System.Object sender, System.EventArgs e)
@@ -331,6 +332,7 @@ namespace CarsUnit
          global::AboutUnit.AboutForm AF = null;
          AF = new global::AboutUnit.AboutForm();
          AF.ShowDialog();
+         AF.Dispose();
       }
       
       protected override void  Dispose(bool Disposing)
@@ -367,6 +369,7 @@ namespace CarsUnit
          }
          global::MainForm.frmMain F = new global::MainForm.frmMain();
          F.ShowDialog();
+         F.Dispose();
       }
       /// <summary>
       /// Hides the base property so the assignment in InitializeComponent goes through FormHelper.

@@ -297,11 +297,12 @@ namespace DataEditUnit {
         TextBox1.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox6;
         IsFullTankCheckBox.Checked = DataEditUnit.Units.DataEditUnit.IsFullTank;
         ushort Year = 0, Month = 0, Day = 0;
+        DataEditUnit.Units.DataEditUnit.OldTime = (TDateTime)0.0;
         try
         {
             // gs_TextBox1 holds a TDateTime as a number: the integer part is the date and the
             // fraction is the time of day. If it fails to parse, the spinners keep their designer
-            // defaults and OldTime is left as it was.
+            // defaults and OldTime stays 0, not the time of the record edited before.
             SysUtils.DecodeDate((TDateTime)SysUtils.StrToFloat(DataEditUnit.Units.DataEditUnit.gs_TextBox1), ref Year, ref Month, ref Day);
             // The time of day is kept here so Save can add it back. For 45000.75, the date part is
             // 45000 and OldTime is 0.75.

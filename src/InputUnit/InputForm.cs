@@ -163,7 +163,7 @@ namespace InputUnit {
       Units.InputUnit.priceperlitre = 0;
       Units.InputUnit.probeg = 0;
       this.DigLabel.Text = (string)(@"");
-      this.DigLabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace.ToString(), 16, FontStyle.Bold);
+      this.DigLabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace.Name, 16, FontStyle.Bold);
       this.DigLabel.Height = this.DigLabel.PreferredHeight;
       this.DigLabel.ForeColor = Color.Red;
       Rectangle r1 = Screen.PrimaryScreen.WorkingArea;

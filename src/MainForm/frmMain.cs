@@ -178,6 +178,7 @@ namespace MainForm
                     // The dialog result is not checked, so the entered values alone decide whether
                     // anything is saved.
                     InputForm.ShowDialog();
+                    InputForm.Dispose();
                     // Saving goes ahead only when price, litres, sum and odometer are all
                     // non-zero. A single zero makes the product zero, and the entry is dropped
                     // without a message.
@@ -309,6 +310,7 @@ namespace MainForm
                         }
                     }
                 }
+                SelectForm.Dispose();
             }
             else
             {
@@ -448,6 +450,7 @@ namespace MainForm
                 {
                     RepButton_Click(sender, e);
                 }
+                summaryForm.Dispose();
             }
         }
 

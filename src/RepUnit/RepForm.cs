@@ -126,7 +126,8 @@ namespace RepUnit
             DataEditUnit.Units.DataEditUnit.gs_TextBox5 = Convert.ToString(Row["PRICEPERLITRE"]);
             DataEditUnit.Units.DataEditUnit.gs_TextBox6 = Convert.ToString(Row["COMMENTS"]);
             DataEditUnit.Units.DataEditUnit.IsFullTank = Convert.ToBoolean(Row["ISFULLTANK"]);
-            if (new DataEditUnit.DataEditForm().ShowDialog() == DialogResult.Yes)
+            DataEditUnit.DataEditForm F = new DataEditUnit.DataEditForm();
+            if (F.ShowDialog() == DialogResult.Yes)
             {
                 try
                 {
@@ -150,6 +151,7 @@ namespace RepUnit
                 }
                 FillList();
             }
+            F.Dispose();
         }
 
         protected override void Dispose(bool Disposing)

@@ -152,6 +152,7 @@ namespace SummaryUnit
             {
                 base.DialogResult = DialogResult.Yes;
             }
+            form.Dispose();
         }
 
         protected override void Dispose(bool Disposing)
@@ -204,7 +205,7 @@ namespace SummaryUnit
             FUEL100Label.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.FUEL100);
             Price1KMLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.Price1KM);
             // One font object is created here and shared by every value label below.
-            SumKMLabel.Font = new Font(FontFamily.GenericMonospace.ToString(), 10f, FontStyle.Bold);
+            SumKMLabel.Font = new Font(FontFamily.GenericMonospace.Name, 10f, FontStyle.Bold);
             SumKMLabel.ForeColor = Color.Blue;
             SumKMLabel.Left = 160;
             CountFUELSLabel.Font = SumKMLabel.Font;
