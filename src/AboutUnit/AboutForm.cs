@@ -50,11 +50,11 @@ namespace AboutUnit
          this.MinimizeBox = false;
          global::Garvezo.WindowsCE.ControlHelper.set_Name(this, "AboutForm");
          this.Text = "LitroMerka";
-         this.Load += new System.EventHandler(this.Form1_Load);
+         this.Load += new System.EventHandler(this.AboutForm_Load);
          global::Garvezo.WindowsCE.ControlHelper.ResumeLayout(this, false);
       }
 
-      private void  Form1_Load(System.Object sender, System.EventArgs e)
+      private void  AboutForm_Load(System.Object sender, System.EventArgs e)
       {
          global::System.Drawing.Bitmap BMP = null;
          string FBmpFn = null;

@@ -65,7 +65,7 @@ namespace CarsEditUnit
             AddButton.Size = new Size(120, 64);
             ControlHelper.set_TabIndex(AddButton, 2);
             AddButton.Text = "Добавить";
-            AddButton.Click += new System.EventHandler(Button1_Click);
+            AddButton.Click += new System.EventHandler(AddButton_Click);
             // 
             // DelButton
             //
@@ -74,7 +74,7 @@ namespace CarsEditUnit
             DelButton.Size = new Size(120, 64);
             ControlHelper.set_TabIndex(DelButton, 3);
             DelButton.Text = "Удалить";
-            DelButton.Click += new System.EventHandler(Button2_Click);
+            DelButton.Click += new System.EventHandler(DelButton_Click);
             // 
             // ListBox1
             //
@@ -92,7 +92,7 @@ namespace CarsEditUnit
             OKButton.Size = new Size(120, 64);
             ControlHelper.set_TabIndex(OKButton, 5);
             OKButton.Text = "ОК";
-            OKButton.Click += new System.EventHandler(Button3_Click);
+            OKButton.Click += new System.EventHandler(OKButton_Click);
             // 
             // EditButton
             //
@@ -100,7 +100,7 @@ namespace CarsEditUnit
             ControlHelper.set_Name(EditButton, "EditButton");
             ControlHelper.set_TabIndex(EditButton, 6);
             EditButton.Text = "Изменить";
-            EditButton.Click += new System.EventHandler(Button1_Click1);
+            EditButton.Click += new System.EventHandler(EditButton_Click);
             // 
             // CarsEditForm
             //
@@ -188,7 +188,7 @@ namespace CarsEditUnit
         /// DialogResult still applies, and it stays Cancel unless an add, rename or delete
         /// succeeded.
         /// </summary>
-        private void Button3_Click(object sender, System.EventArgs e)
+        private void OKButton_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -292,7 +292,7 @@ namespace CarsEditUnit
         /// <summary>
         /// Deletes the selected car after a Yes. The default button is No.
         /// </summary>
-        private void Button2_Click(object sender, System.EventArgs e)
+        private void DelButton_Click(object sender, System.EventArgs e)
         {
             if ((ListBox1.SelectedItem != null) && (MessageBox.Show("Удалить?", "LitroMerka", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
             {
@@ -326,7 +326,7 @@ namespace CarsEditUnit
         /// Adds the text box contents as a new car name. A name already in the list is refused with
         /// a message.
         /// </summary>
-        private void Button1_Click(object sender, System.EventArgs e)
+        private void AddButton_Click(object sender, System.EventArgs e)
         {
             if (Borland.Delphi.Units.System.eq(TextBox1.Text, "") != 0)
             {
@@ -367,7 +367,7 @@ namespace CarsEditUnit
         /// <summary>
         /// Renames the selected car to the text box contents after a Yes. The default button is No.
         /// </summary>
-        private void Button1_Click1(object sender, System.EventArgs e)
+        private void EditButton_Click(object sender, System.EventArgs e)
         {
             if (((Borland.Delphi.Units.System.eq(TextBox1.Text, "") != 0) && (ListBox1.SelectedItem != null)) && (MessageBox.Show("Изменить?", "LitroMerka", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
             {

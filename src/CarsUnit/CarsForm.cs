@@ -40,7 +40,7 @@ namespace CarsUnit
          global::Garvezo.WindowsCE.ControlHelper.set_Name(this.ExitButton, "ExitButton");
          global::Garvezo.WindowsCE.ControlHelper.set_TabIndex(this.ExitButton, 1);
          this.ExitButton.Text = "Выход";
-         this.ExitButton.Click += new System.EventHandler(this.Button1_Click);
+         this.ExitButton.Click += new System.EventHandler(this.ExitButton_Click);
          //AddButton
          this.AddButton.Location = new System.Drawing.Point(64, 8);
          global::Garvezo.WindowsCE.ControlHelper.set_Name(this.AddButton, "AddButton");
@@ -67,7 +67,7 @@ namespace CarsUnit
          //MenuItem2
          global::Garvezo.WindowsCE.MenuItemHelper.set_Index(this.MenuItem2, 3);
          this.MenuItem2.Text = "Выход";
-         this.MenuItem2.Click += new System.EventHandler(this.Button1_Click);
+         this.MenuItem2.Click += new System.EventHandler(this.ExitButton_Click);
          //CarsForm
          this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
          this.ClientSize = new System.Drawing.Size(232, 293);
@@ -82,7 +82,7 @@ namespace CarsUnit
          global::Garvezo.WindowsCE.ControlHelper.ResumeLayout(this, false);
       }
 
-      private void  Button1_Click(System.Object sender, System.EventArgs e)
+      private void  ExitButton_Click(System.Object sender, System.EventArgs e)
       {
          this.Close();
       }

@@ -99,7 +99,7 @@ namespace DataEditUnit {
       SaveButton.Size = new Size(75, 40);
       SaveButton.TabIndex = 22;
       SaveButton.Text = "Сохранить";
-      SaveButton.Click += new EventHandler(Button1_Click);
+      SaveButton.Click += new EventHandler(SaveButton_Click);
       // 
       // TextBox5
       // 
@@ -285,11 +285,11 @@ namespace DataEditUnit {
       this.MinimizeBox = false;
       this.Name = "DataEditForm";
       this.Text = "LitroMerka";
-      this.Load += new EventHandler(Form1_Load);
+      this.Load += new EventHandler(DataEditForm_Load);
       this.ResumeLayout(false);
 	}
 
-    private void Form1_Load(object sender, EventArgs e) {
+    private void DataEditForm_Load(object sender, EventArgs e) {
       TextBox2.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox2;
         TextBox3.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox3;
         TextBox4.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox4;
@@ -376,7 +376,7 @@ namespace DataEditUnit {
         CancelButton.BackColor = Color.LightYellow;
     }
 
-    private void Button1_Click(object sender, System.EventArgs e) {
+    private void SaveButton_Click(object sender, System.EventArgs e) {
         double dt;
         TDateTime d;
         // The spinners allow day 31 in every month, so TryEncodeDate is what rejects dates like
@@ -502,7 +502,7 @@ namespace DataEditUnit {
 
     public DataEditForm() {
       InitializeComponent();
-      // This is added after InitializeComponent, so it runs after Form1_Load has filled the text
+      // This is added after InitializeComponent, so it runs after DataEditForm_Load has filled the text
       // boxes.
       this.Load += new EventHandler(Form_Load_InitializeInputPanel);
     }

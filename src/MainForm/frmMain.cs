@@ -51,7 +51,7 @@ namespace MainForm
             this.ExitButton.Size = new System.Drawing.Size(216, 56);
             this.ExitButton.TabIndex = 5;
             this.ExitButton.Text = "Главное меню";
-            this.ExitButton.Click += new System.EventHandler(this.Button4_Click);
+            this.ExitButton.Click += new System.EventHandler(this.ExitButton_Click);
             // 
             // FuelButton
             // 
@@ -60,7 +60,7 @@ namespace MainForm
             this.FuelButton.Size = new System.Drawing.Size(216, 56);
             this.FuelButton.TabIndex = 3;
             this.FuelButton.Text = "Заправка";
-            this.FuelButton.Click += new System.EventHandler(this.Button1_Click);
+            this.FuelButton.Click += new System.EventHandler(this.FuelButton_Click);
             // 
             // RepButton
             // 
@@ -151,12 +151,12 @@ namespace MainForm
             this.ResumeLayout(false);
         }
         
-        private void Button4_Click(object sender, System.EventArgs e)
+        private void ExitButton_Click(object sender, System.EventArgs e)
         {
             this.Close();
         }
 
-        private void Button1_Click(object sender, System.EventArgs e)
+        private void FuelButton_Click(object sender, System.EventArgs e)
         {
             SelectUnit.SelectForm SelectForm;
             InputUnit.InputForm InputForm;

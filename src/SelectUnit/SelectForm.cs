@@ -60,7 +60,7 @@ namespace SelectUnit {
       this.Button_MM.Location = new System.Drawing.Point(8, 232);
       this.Button_MM.Size = new System.Drawing.Size(216, 56);
       this.Button_MM.Text = (string)(@"Отмена");
-      this.Button_MM.Click += new System.EventHandler(this.Button4_Click);
+      this.Button_MM.Click += new System.EventHandler(this.Button_MM_Click);
       this.ClientSize = new System.Drawing.Size(232, 293);
       this.Controls.Add(this.Button_MM);
       this.Controls.Add(this.Button_PL);
@@ -75,7 +75,7 @@ namespace SelectUnit {
     /// Cancel sets no ResultCode. Only the DialogResult reports it, and ResultCode keeps whatever
     /// value it had.
     /// </summary>
-    private void Button4_Click(object sender, System.EventArgs e) {
+    private void Button_MM_Click(object sender, System.EventArgs e) {
     }
     private void SelectForm_Load(object sender, System.EventArgs e) {
       int h;

@@ -119,7 +119,7 @@ namespace SummaryUnit
             DetailButton.Size = new Size(104, 40);
             ControlHelper.set_TabIndex(DetailButton, 20);
             DetailButton.Text = "Данные...";
-            DetailButton.Click += new EventHandler(Button2_Click);
+            DetailButton.Click += new EventHandler(DetailButton_Click);
             AutoScaleBaseSize = new Size(5, 13);
             base.ClientSize = new Size(232, 293);
             base.Controls.Add(DetailButton);
@@ -143,7 +143,7 @@ namespace SummaryUnit
             ControlHelper.ResumeLayout(this, false);
         }
 
-        private void Button2_Click(object sender, EventArgs e)
+        private void DetailButton_Click(object sender, EventArgs e)
         {
             RepForm form = new RepForm();
             // Only a Yes from the records form is passed on. Setting DialogResult closes this
