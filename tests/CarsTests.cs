@@ -173,7 +173,7 @@ public class CarsTests
         Program(Click("Volga"), f =>
         {
             date = new[] { "DayUpDown", "MonthUpDown", "YearUpDown" }.Select(n => Field<NumericUpDown>(f, n).Value).ToArray();
-            car = MainForm.Units.MainForm.SelectedCarName;
+            car = MainForm.Units.MainForm.SelectedCarID;
             Click("Главное меню")(f);
         }, f => back = f, Click("Выход"));
         Assert.Equal(new decimal[] { DateTime.Today.Day, DateTime.Today.Month, DateTime.Today.Year }, date);

@@ -57,14 +57,14 @@ namespace AboutUnit
       private void  AboutForm_Load(System.Object sender, System.EventArgs e)
       {
          global::System.Drawing.Bitmap BMP = null;
-         string FBmpFn = null;
+         string BmpFileName = null;
          this.PictureBox1.Top = 2;
          // The bitmap is looked for in the folder the executing assembly was loaded from, so it
          // has to be shipped beside the program.
-         FBmpFn = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerka.bmp";
-         if (System.IO.File.Exists(FBmpFn))
+         BmpFileName = System.IO.Path.GetDirectoryName(global::System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + "LitroMerka.bmp";
+         if (System.IO.File.Exists(BmpFileName))
          {
-            BMP = new global::System.Drawing.Bitmap(System.IO.File.OpenRead(FBmpFn));
+            BMP = new global::System.Drawing.Bitmap(System.IO.File.OpenRead(BmpFileName));
             this.PictureBox1.Width = BMP.Width;
             this.PictureBox1.Height = BMP.Height;
             // Centering uses the screen's working area, not the form width. A 240-pixel area and a

@@ -217,7 +217,7 @@ namespace CarsEditUnit
             int ScreenY;
             int ColCARS;
             int ECount;
-            int iI;
+            int i;
             int BtnH;
             ScreenY = Screen.PrimaryScreen.WorkingArea.Height;
             // Both files are looked for in the folder of the running assembly.
@@ -241,11 +241,11 @@ namespace CarsEditUnit
                     ColCARS = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.Count;
                 }
                 ECount = ColCARS - 1;
-                for (iI = 0; iI <= ECount; iI++)
+                for (i = 0; i <= ECount; i++)
                 {
                     // Items are added in row order. Delete and rename depend on this because they
                     // use the list index as the row index.
-                    ListBox1.Items.Add(((object)JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows[iI]["NAME"]).ToString());
+                    ListBox1.Items.Add(((object)JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows[i]["NAME"]).ToString());
                 }
             }
             Label1.Top = 2;
@@ -336,10 +336,10 @@ namespace CarsEditUnit
                 {
                     try
                     {
-                        DataRow NESRow;
-                        NESRow = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].NewRow();
-                        NESRow["NAME"] = TextBox1.Text;
-                        JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.Add(NESRow);
+                        DataRow NewRow;
+                        NewRow = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].NewRow();
+                        NewRow["NAME"] = TextBox1.Text;
+                        JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.Add(NewRow);
                         ListBox1.Items.Add(TextBox1.Text);
                         JustADataUnit.Units.JustADataUnit.Global_DataSet1.AcceptChanges();
                         TextBox1.Text = "";

@@ -352,9 +352,8 @@ namespace CarsUnit
          this.InitializeComponent();
       }
       /// <summary>
-      /// Finds the CARS row named like the pressed button and stores that row's ID, not its name,
-      /// in SelectedCarName. If nothing matches, the previous value is kept and the log still
-      /// opens.
+      /// Finds the CARS row named like the pressed button and stores that row's ID in
+      /// SelectedCarID. If nothing matches, the previous value is kept and the log still opens.
       /// </summary>
       public void  CarSelectBtnClick(System.Object sender, System.EventArgs e)
       {
@@ -363,7 +362,7 @@ namespace CarsUnit
          {
             if (global::Borland.Delphi.Units.System.eq((((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["NAME"]).ToString(), ((System.Windows.Forms.Control)((System.Windows.Forms.Button)sender)).Text) == 0)
             {
-                MainForm.Units.MainForm.SelectedCarName = (((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["ID"]).ToString();
+                MainForm.Units.MainForm.SelectedCarID = (((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["ID"]).ToString();
                break;
             }
          }

@@ -290,23 +290,23 @@ namespace DataEditUnit {
 	}
 
     private void DataEditForm_Load(object sender, EventArgs e) {
-      TextBox2.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox2;
-        TextBox3.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox3;
-        TextBox4.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox4;
-        TextBox5.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox5;
-        TextBox1.Text = DataEditUnit.Units.DataEditUnit.gs_TextBox6;
+      TextBox2.Text = DataEditUnit.Units.DataEditUnit.gs_PROBEG;
+        TextBox3.Text = DataEditUnit.Units.DataEditUnit.gs_LITRES;
+        TextBox4.Text = DataEditUnit.Units.DataEditUnit.gs_SUMMA;
+        TextBox5.Text = DataEditUnit.Units.DataEditUnit.gs_PRICEPERLITRE;
+        TextBox1.Text = DataEditUnit.Units.DataEditUnit.gs_COMMENTS;
         IsFullTankCheckBox.Checked = DataEditUnit.Units.DataEditUnit.IsFullTank;
         ushort Year = 0, Month = 0, Day = 0;
         DataEditUnit.Units.DataEditUnit.OldTime = (TDateTime)0.0;
         try
         {
-            // gs_TextBox1 holds a TDateTime as a number: the integer part is the date and the
+            // gs_DATA holds a TDateTime as a number: the integer part is the date and the
             // fraction is the time of day. If it fails to parse, the spinners keep their designer
             // defaults and OldTime stays 0, not the time of the record edited before.
-            SysUtils.DecodeDate((TDateTime)SysUtils.StrToFloat(DataEditUnit.Units.DataEditUnit.gs_TextBox1), ref Year, ref Month, ref Day);
+            SysUtils.DecodeDate((TDateTime)SysUtils.StrToFloat(DataEditUnit.Units.DataEditUnit.gs_DATA), ref Year, ref Month, ref Day);
             // The time of day is kept here so Save can add it back. For 45000.75, the date part is
             // 45000 and OldTime is 0.75.
-            DataEditUnit.Units.DataEditUnit.OldTime = (TDateTime)Borland.Delphi.Units.System.Frac(SysUtils.StrToFloat(DataEditUnit.Units.DataEditUnit.gs_TextBox1));
+            DataEditUnit.Units.DataEditUnit.OldTime = (TDateTime)Borland.Delphi.Units.System.Frac(SysUtils.StrToFloat(DataEditUnit.Units.DataEditUnit.gs_DATA));
             YearUpDown.Value = Year;
             MonthUpDown.Value = Month;
             DayUpDown.Value = Day;
@@ -387,12 +387,12 @@ namespace DataEditUnit {
                 // stored time.
                 dt = d + DataEditUnit.Units.DataEditUnit.OldTime;
                 string s = SysUtils.FloatToStrF(dt, TFloatFormat.ffGeneral, 15, 0);
-                DataEditUnit.Units.DataEditUnit.gs_TextBox1 = s;
-                DataEditUnit.Units.DataEditUnit.gs_TextBox2 = TextBox2.Text;
-                DataEditUnit.Units.DataEditUnit.gs_TextBox3 = TextBox3.Text;
-                DataEditUnit.Units.DataEditUnit.gs_TextBox4 = TextBox4.Text;
-                DataEditUnit.Units.DataEditUnit.gs_TextBox5 = TextBox5.Text;
-                DataEditUnit.Units.DataEditUnit.gs_TextBox6 = TextBox1.Text;
+                DataEditUnit.Units.DataEditUnit.gs_DATA = s;
+                DataEditUnit.Units.DataEditUnit.gs_PROBEG = TextBox2.Text;
+                DataEditUnit.Units.DataEditUnit.gs_LITRES = TextBox3.Text;
+                DataEditUnit.Units.DataEditUnit.gs_SUMMA = TextBox4.Text;
+                DataEditUnit.Units.DataEditUnit.gs_PRICEPERLITRE = TextBox5.Text;
+                DataEditUnit.Units.DataEditUnit.gs_COMMENTS = TextBox1.Text;
                 DataEditUnit.Units.DataEditUnit.IsFullTank = IsFullTankCheckBox.Checked;
                 // The dialog returns Yes, not OK, so the caller must test for Yes. If any step
                 // above throws, the form stays open and nothing is reported.

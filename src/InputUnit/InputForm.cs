@@ -152,7 +152,7 @@ namespace InputUnit {
       int btnt;
       int btnl;
       int cp;
-      int i_2;
+      int key;
       // The tenth key in layout order takes the locale's decimal separator, so its caption matches
       // the comparison in Buttons_Click.
       Units.InputUnit.Captions[9] = SysUtils.DecimalSeparator.ToString();
@@ -182,7 +182,7 @@ namespace InputUnit {
       cx = ((kx) - 10) / 3;
       btnw = cx;
       btnh = cy;
-      i_2 = 0;
+      key = 0;
       fh = (this.DigLabel.Top + this.DigLabel.Height);
       // Buttons get grid slots and captions in the order they were added to Controls, not by their
       // names. Changing the Add order moves the captions, and Captions needs 15 entries.
@@ -192,11 +192,11 @@ namespace InputUnit {
         cp++;
         do {
           if ((this.Controls[i]) is Button) {
-            i_2 = i_2 + 1;
-            // The column is (i_2-1)%3 and the row is (i_2-1)/3, each with 2-pixel gaps. Example:
+            key = key + 1;
+            // The column is (key-1)%3 and the row is (key-1)/3, each with 2-pixel gaps. Example:
             // key 5 with 76 by 50 cells sits at left 80, top fh + 54.
-            btnl = (2 * ((((i_2) - 1) % 3) + 1)) + (((i_2) - 1) % 3) * btnw;
-            btnt = (fh) + (2 * ((((i_2) - 1) / 3) + 1)) + (((i_2) - 1) / 3) * btnh;
+            btnl = (2 * ((((key) - 1) % 3) + 1)) + (((key) - 1) % 3) * btnw;
+            btnt = (fh) + (2 * ((((key) - 1) / 3) + 1)) + (((key) - 1) / 3) * btnh;
             ((this.Controls[i]) as Control).Width = btnw;
             ((this.Controls[i]) as Control).Height = btnh;
             ((this.Controls[i]) as Control).Top = btnt;
@@ -204,7 +204,7 @@ namespace InputUnit {
             ((this.Controls[i]) as Control).Font = new System.Drawing.Font(@"", 12, FontStyle.Bold);
             ((this.Controls[i]) as Control).ForeColor = Color.Blue;
             ((this.Controls[i]) as Control).BackColor = Color.LightYellow;
-            ((this.Controls[i]) as Control).Text = Units.InputUnit.Captions[(i_2) - 1];
+            ((this.Controls[i]) as Control).Text = Units.InputUnit.Captions[(key) - 1];
           } // if
           i++;
         } while (i!=cp);

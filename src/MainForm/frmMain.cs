@@ -259,7 +259,7 @@ namespace MainForm
                                     JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXml(MainForm.Units.MainForm.XmlDATA);
                                     JustADataUnit.Units.JustADataUnit.Global_DataView1.Table = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["FUEL"];
                                     // Only rows of the currently selected car are considered.
-                                    JustADataUnit.Units.JustADataUnit.Global_DataView1.RowFilter = "CARS_ID = '" + MainForm.Units.MainForm.SelectedCarName + '\'';
+                                    JustADataUnit.Units.JustADataUnit.Global_DataView1.RowFilter = "CARS_ID = '" + MainForm.Units.MainForm.SelectedCarID + '\'';
                                     if (JustADataUnit.Units.JustADataUnit.Global_DataView1.Count > 0)
                                     {
                                         // If the new odometer reading is not greater than the last
@@ -289,7 +289,7 @@ namespace MainForm
                                     NewRow["SUMMA"] = InputUnit.Units.InputUnit.summa;
                                     NewRow["PRICEPERLITRE"] = InputUnit.Units.InputUnit.priceperlitre;
                                     NewRow["ISFULLTANK"] = IsFullTank;
-                                    NewRow["CARS_ID"] = MainForm.Units.MainForm.SelectedCarName;
+                                    NewRow["CARS_ID"] = MainForm.Units.MainForm.SelectedCarID;
                                     NewRow["COMMENTS"] = "";
                                     JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["FUEL"].Rows.Add(NewRow);
                                     // The whole data set is written back, replacing the data file.
@@ -323,32 +323,32 @@ namespace MainForm
             // The data and schema files sit in the same folder as the executable.
             MainForm.Units.MainForm.XmlDATA = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\LitroMerkaData.xml";
             MainForm.Units.MainForm.XmlSchema = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\LitroMerkaSchema.xml";
-            int BtnHeigth;
+            int BtnHeight;
             int ScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
             int ScreenHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
             // The height left below the date pickers, minus 8 pixels of spacing, is split among
             // the three buttons. Example: a working area 268 high, with the pickers at 32 and 20
             // high, gives (268 - 32 - 20 - 8) / 3 = 69.
-            BtnHeigth = (ScreenHeight - this.DayUpDown.Top - this.DayUpDown.Height - 8) / 3;
+            BtnHeight = (ScreenHeight - this.DayUpDown.Top - this.DayUpDown.Height - 8) / 3;
 
             FuelButton.Width = ScreenWidth - 4;
-            FuelButton.Height = BtnHeigth;
+            FuelButton.Height = BtnHeight;
             FuelButton.Left = 2;
             FuelButton.Top = this.DayUpDown.Top + this.DayUpDown.Height + 2;
             FuelButton.ForeColor = Color.Blue;
             FuelButton.BackColor = Color.LightYellow;
 
             RepButton.Width = ScreenWidth - 4;
-            RepButton.Height = BtnHeigth;
+            RepButton.Height = BtnHeight;
             RepButton.Left = 2;
-            RepButton.Top = FuelButton.Top + BtnHeigth + 2;
+            RepButton.Top = FuelButton.Top + BtnHeight + 2;
             RepButton.ForeColor = Color.Blue;
             RepButton.BackColor = Color.LightYellow;
 
             ExitButton.Width = ScreenWidth - 4;
-            ExitButton.Height = BtnHeigth;
+            ExitButton.Height = BtnHeight;
             ExitButton.Left = 2;
-            ExitButton.Top = RepButton.Top + BtnHeigth + 2;
+            ExitButton.Top = RepButton.Top + BtnHeight + 2;
             ExitButton.ForeColor = Color.Red;
             ExitButton.BackColor = Color.LightYellow;
 
@@ -383,7 +383,7 @@ namespace MainForm
                 {
                     JustADataUnit.Units.JustADataUnit.Global_DataView1.Table = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["FUEL"];
                     // Like the save path, the report covers only the selected car.
-                    JustADataUnit.Units.JustADataUnit.Global_DataView1.RowFilter = "CARS_ID = '" + MainForm.Units.MainForm.SelectedCarName + '\'';
+                    JustADataUnit.Units.JustADataUnit.Global_DataView1.RowFilter = "CARS_ID = '" + MainForm.Units.MainForm.SelectedCarID + '\'';
                     if (JustADataUnit.Units.JustADataUnit.Global_DataView1.Count > 0)
                     {
                         // Any value that fails to parse ends the loops at that row, and the sums

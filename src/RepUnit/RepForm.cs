@@ -119,24 +119,24 @@ namespace RepUnit
                 return;
             }
             DataRow Row = JustADataUnit.Units.JustADataUnit.Global_DataView1[ListBox1.SelectedIndex].Row;
-            DataEditUnit.Units.DataEditUnit.gs_TextBox1 = Convert.ToString(Row["DATA"]);
-            DataEditUnit.Units.DataEditUnit.gs_TextBox2 = Convert.ToString(Row["PROBEG"]);
-            DataEditUnit.Units.DataEditUnit.gs_TextBox3 = Convert.ToString(Row["LITRES"]);
-            DataEditUnit.Units.DataEditUnit.gs_TextBox4 = Convert.ToString(Row["SUMMA"]);
-            DataEditUnit.Units.DataEditUnit.gs_TextBox5 = Convert.ToString(Row["PRICEPERLITRE"]);
-            DataEditUnit.Units.DataEditUnit.gs_TextBox6 = Convert.ToString(Row["COMMENTS"]);
+            DataEditUnit.Units.DataEditUnit.gs_DATA = Convert.ToString(Row["DATA"]);
+            DataEditUnit.Units.DataEditUnit.gs_PROBEG = Convert.ToString(Row["PROBEG"]);
+            DataEditUnit.Units.DataEditUnit.gs_LITRES = Convert.ToString(Row["LITRES"]);
+            DataEditUnit.Units.DataEditUnit.gs_SUMMA = Convert.ToString(Row["SUMMA"]);
+            DataEditUnit.Units.DataEditUnit.gs_PRICEPERLITRE = Convert.ToString(Row["PRICEPERLITRE"]);
+            DataEditUnit.Units.DataEditUnit.gs_COMMENTS = Convert.ToString(Row["COMMENTS"]);
             DataEditUnit.Units.DataEditUnit.IsFullTank = Convert.ToBoolean(Row["ISFULLTANK"]);
             DataEditUnit.DataEditForm F = new DataEditUnit.DataEditForm();
             if (F.ShowDialog() == DialogResult.Yes)
             {
                 try
                 {
-                    Row["DATA"] = DataEditUnit.Units.DataEditUnit.gs_TextBox1;
-                    Row["PROBEG"] = DataEditUnit.Units.DataEditUnit.gs_TextBox2;
-                    Row["LITRES"] = DataEditUnit.Units.DataEditUnit.gs_TextBox3;
-                    Row["SUMMA"] = DataEditUnit.Units.DataEditUnit.gs_TextBox4;
-                    Row["PRICEPERLITRE"] = DataEditUnit.Units.DataEditUnit.gs_TextBox5;
-                    Row["COMMENTS"] = DataEditUnit.Units.DataEditUnit.gs_TextBox6;
+                    Row["DATA"] = DataEditUnit.Units.DataEditUnit.gs_DATA;
+                    Row["PROBEG"] = DataEditUnit.Units.DataEditUnit.gs_PROBEG;
+                    Row["LITRES"] = DataEditUnit.Units.DataEditUnit.gs_LITRES;
+                    Row["SUMMA"] = DataEditUnit.Units.DataEditUnit.gs_SUMMA;
+                    Row["PRICEPERLITRE"] = DataEditUnit.Units.DataEditUnit.gs_PRICEPERLITRE;
+                    Row["COMMENTS"] = DataEditUnit.Units.DataEditUnit.gs_COMMENTS;
                     Row["ISFULLTANK"] = DataEditUnit.Units.DataEditUnit.IsFullTank;
                     JustADataUnit.Units.JustADataUnit.Global_DataSet1.AcceptChanges();
                     JustADataUnit.Units.JustADataUnit.Global_DataSet1.WriteXml(RepUnit.Units.RepUnit.XmlDATA);

@@ -193,11 +193,11 @@ namespace SummaryUnit
 
         private void SummaryForm_Load(object sender, EventArgs e)
         {
-            int num;
-            int num2;
+            int ScreenWidth;
+            int ScreenHeight;
             Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
-            num = workingArea.Width;
-            num2 = Screen.PrimaryScreen.WorkingArea.Height;
+            ScreenWidth = workingArea.Width;
+            ScreenHeight = Screen.PrimaryScreen.WorkingArea.Height;
             SumKMLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.SumKM);
             CountFUELSLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.CountFUELS);
             TotalLitresLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.TotalLitres);
@@ -226,11 +226,11 @@ namespace SummaryUnit
             // Two equal buttons and three 2-pixel gaps fill the working-area width. With a width
             // of 240, each button is (240 - 6) / 2 = 117, so OK spans 2 to 119 and Details spans
             // 121 to 238.
-            OKButton.Width = (num - 6) / 2;
+            OKButton.Width = (ScreenWidth - 6) / 2;
             OKButton.Left = 2;
             // Keeps the buttons 2 pixels above the bottom of the working area, replacing the
             // designer position.
-            OKButton.Top = num2 - OKButton.Height - 2;
+            OKButton.Top = ScreenHeight - OKButton.Height - 2;
             OKButton.ForeColor = Color.Red;
             OKButton.BackColor = Color.LightYellow;
             DetailButton.Width = OKButton.Width;

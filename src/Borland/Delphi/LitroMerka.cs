@@ -220,12 +220,12 @@ namespace DataEditUnit.Units
         /// These statics are shared by every DataEditForm instance. Opening a second editor
         /// overwrites the values left by the first.
         /// </summary>
-        public static string gs_TextBox1;
-        public static string gs_TextBox2;
-        public static string gs_TextBox3;
-        public static string gs_TextBox4;
-        public static string gs_TextBox5;
-        public static string gs_TextBox6;
+        public static string gs_DATA;
+        public static string gs_PROBEG;
+        public static string gs_LITRES;
+        public static string gs_SUMMA;
+        public static string gs_PRICEPERLITRE;
+        public static string gs_COMMENTS;
         public static Borland.Vcl.TDateTime OldTime;
         public static bool IsFullTank;
         static DataEditUnit() {
@@ -335,7 +335,7 @@ namespace MainForm.Units
         {
             private static global::MainForm.frmMain frmMain;
         }
-        public static string SelectedCarName;
+        public static string SelectedCarID;
         internal static string XmlDATA;
         internal static string XmlSchema;
         /// <summary>
