@@ -71,7 +71,7 @@ namespace AboutUnit
             // 200-pixel bitmap give Left 20.
             this.PictureBox1.Left = (global::System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.PictureBox1.Width) / 2;
             this.PictureBox1.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.PictureBox1.Image = (global::System.Drawing.Image)BMP;
+            this.PictureBox1.Image = BMP;
             this.PictureBox1.Refresh();
          }
          else

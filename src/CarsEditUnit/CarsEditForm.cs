@@ -245,7 +245,7 @@ namespace CarsEditUnit
                 {
                     // Items are added in row order. Delete and rename depend on this because they
                     // use the list index as the row index.
-                    ListBox1.Items.Add(((object)JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows[i]["NAME"]).ToString());
+                    ListBox1.Items.Add(JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows[i]["NAME"].ToString());
                 }
             }
             Label1.Top = 2;
@@ -253,36 +253,36 @@ namespace CarsEditUnit
             TextBox1.Top = 2;
             TextBox1.Width = AddButton.Width;
             // Right-aligns the text box with a 2-pixel margin, above the button column.
-            TextBox1.Left = (int)(ScreenX - TextBox1.Width - 2);
+            TextBox1.Left = ScreenX - TextBox1.Width - 2;
             ListBox1.Left = 2;
             ListBox1.Top = Label1.Top + Math.Max(Label1.Height, TextBox1.Height) + 2;
             // Leaves 6 pixels: 2 at the left edge, 2 between list and buttons, and 2 at the right
             // edge.
-            ListBox1.Width = (int)(ScreenX - AddButton.Width - 6);
-            ListBox1.Height = (int)(ScreenY - ListBox1.Top - SystemInformation.MenuHeight - 2);
+            ListBox1.Width = ScreenX - AddButton.Width - 6;
+            ListBox1.Height = ScreenY - ListBox1.Top - SystemInformation.MenuHeight - 2;
             // Four buttons share the height below the list top, minus the menu bar and 8 pixels of
             // gaps. Integer division drops the remainder. For example, a working height of 268,
             // list top 24 and menu height 26 give (268 - 24 - 8 - 26) / 4 = 52.
-            BtnH = (int)((ScreenY - ListBox1.Top - 8 - SystemInformation.MenuHeight) / 4);
+            BtnH = (ScreenY - ListBox1.Top - 8 - SystemInformation.MenuHeight) / 4;
             AddButton.Top = ListBox1.Top;
-            AddButton.Left = (int)(ScreenX - AddButton.Width - 2);
+            AddButton.Left = ScreenX - AddButton.Width - 2;
             AddButton.Height = BtnH;
             AddButton.ForeColor = Color.Blue;
             AddButton.BackColor = Color.LightYellow;
             EditButton.Top = AddButton.Top + AddButton.Height + 2;
             EditButton.Width = AddButton.Width;
-            EditButton.Left = (int)(ScreenX - EditButton.Width - 2);
+            EditButton.Left = ScreenX - EditButton.Width - 2;
             EditButton.Height = BtnH;
             EditButton.ForeColor = Color.Blue;
             EditButton.BackColor = Color.LightYellow;
             DelButton.Top = EditButton.Top + EditButton.Height + 2;
             DelButton.Width = AddButton.Width;
-            DelButton.Left = (int)(ScreenX - DelButton.Width - 2);
+            DelButton.Left = ScreenX - DelButton.Width - 2;
             DelButton.Height = BtnH;
             DelButton.ForeColor = Color.Blue;
             DelButton.BackColor = Color.LightYellow;
             OKButton.Top = DelButton.Top + DelButton.Height + 2;
-            OKButton.Left = (int)(ScreenX - OKButton.Width - 2);
+            OKButton.Left = ScreenX - OKButton.Width - 2;
             OKButton.Width = AddButton.Width;
             OKButton.Height = BtnH;
             OKButton.ForeColor = Color.Red;
@@ -299,7 +299,7 @@ namespace CarsEditUnit
                 try
                 {
                     // Puts the deleted name in the text box so it can be added back.
-                    TextBox1.Text = ((object)ListBox1.SelectedItem).ToString();
+                    TextBox1.Text = ListBox1.SelectedItem.ToString();
                     // The row is removed before the list item, because removing the list item can
                     // change SelectedIndex.
                     JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.RemoveAt(ListBox1.SelectedIndex);

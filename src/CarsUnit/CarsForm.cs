@@ -360,7 +360,7 @@ namespace CarsUnit
          int i = 0;
          for (i = 0; i <= ((((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows)).Count - 1; i++)
          {
-            if (global::Borland.Delphi.Units.System.eq((((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["NAME"]).ToString(), ((System.Windows.Forms.Control)((System.Windows.Forms.Button)sender)).Text) == 0)
+            if (global::Borland.Delphi.Units.System.eq((((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["NAME"]).ToString(), ((System.Windows.Forms.Button)sender).Text) == 0)
             {
                 MainForm.Units.MainForm.SelectedCarID = (((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["CARS"]).Rows[i]["ID"]).ToString();
                break;

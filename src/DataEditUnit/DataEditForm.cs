@@ -381,7 +381,7 @@ namespace DataEditUnit {
         TDateTime d;
         // The spinners allow day 31 in every month, so TryEncodeDate is what rejects dates like
         // day 31 of a 30-day month.
-        if (SysUtils.TryEncodeDate((ushort)(int)YearUpDown.Value, (ushort)(int)MonthUpDown.Value, (ushort)(int)DayUpDown.Value, out d)) {
+        if (SysUtils.TryEncodeDate((ushort)YearUpDown.Value, (ushort)MonthUpDown.Value, (ushort)DayUpDown.Value, out d)) {
             try {
                 // This puts the time back onto the new date, so editing only the day keeps the
                 // stored time.

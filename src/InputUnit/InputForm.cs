@@ -67,56 +67,56 @@ namespace InputUnit {
       this.Button15 = new System.Windows.Forms.Button();
       this.DigLabel = new System.Windows.Forms.Label();
       this.Button1.Location = new System.Drawing.Point(8, 80);
-      this.Button1.Text = (string)(@"Button1");
+      this.Button1.Text = "Button1";
       this.Button1.Click += new System.EventHandler(this.Buttons_Click);
       this.Button2.Location = new System.Drawing.Point(96, 80);
-      this.Button2.Text = (string)(@"Button2");
+      this.Button2.Text = "Button2";
       this.Button2.Click += new System.EventHandler(this.Buttons_Click);
       this.Button3.Location = new System.Drawing.Point(184, 80);
-      this.Button3.Text = (string)(@"Button3");
+      this.Button3.Text = "Button3";
       this.Button3.Click += new System.EventHandler(this.Buttons_Click);
       this.Button4.Location = new System.Drawing.Point(8, 112);
-      this.Button4.Text = (string)(@"Button4");
+      this.Button4.Text = "Button4";
       this.Button4.Click += new System.EventHandler(this.Buttons_Click);
       this.Button5.Location = new System.Drawing.Point(96, 112);
-      this.Button5.Text = (string)(@"Button5");
+      this.Button5.Text = "Button5";
       this.Button5.Click += new System.EventHandler(this.Buttons_Click);
       this.Button6.Location = new System.Drawing.Point(184, 112);
-      this.Button6.Text = (string)(@"Button6");
+      this.Button6.Text = "Button6";
       this.Button6.Click += new System.EventHandler(this.Buttons_Click);
       this.Button7.Location = new System.Drawing.Point(8, 144);
-      this.Button7.Text = (string)(@"Button7");
+      this.Button7.Text = "Button7";
       this.Button7.Click += new System.EventHandler(this.Buttons_Click);
       this.Button8.Location = new System.Drawing.Point(96, 144);
-      this.Button8.Text = (string)(@"Button8");
+      this.Button8.Text = "Button8";
       this.Button8.Click += new System.EventHandler(this.Buttons_Click);
       this.Button9.Location = new System.Drawing.Point(176, 144);
-      this.Button9.Text = (string)(@"Button9");
+      this.Button9.Text = "Button9";
       this.Button9.Click += new System.EventHandler(this.Buttons_Click);
       this.Button10.Location = new System.Drawing.Point(8, 176);
-      this.Button10.Text = (string)(@"Button10");
+      this.Button10.Text = "Button10";
       this.Button10.Click += new System.EventHandler(this.Buttons_Click);
       this.Button11.Location = new System.Drawing.Point(96, 176);
-      this.Button11.Text = (string)(@"Button11");
+      this.Button11.Text = "Button11";
       this.Button11.Click += new System.EventHandler(this.Buttons_Click);
       this.Button12.Location = new System.Drawing.Point(184, 184);
-      this.Button12.Text = (string)(@"Button12");
+      this.Button12.Text = "Button12";
       this.Button12.Click += new System.EventHandler(this.Buttons_Click);
       this.Label1.Location = new System.Drawing.Point(8, 8);
       this.Label1.Size = new System.Drawing.Size(108, 16);
-      this.Label1.Text = (string)(@"Заправлено литров");
+      this.Label1.Text = "Заправлено литров";
       this.Button13.Location = new System.Drawing.Point(184, 224);
-      this.Button13.Text = (string)(@"Button13");
+      this.Button13.Text = "Button13";
       this.Button13.Click += new System.EventHandler(this.Buttons_Click);
       this.Button14.Location = new System.Drawing.Point(96, 216);
-      this.Button14.Text = (string)(@"Button14");
+      this.Button14.Text = "Button14";
       this.Button14.Click += new System.EventHandler(this.Buttons_Click);
       this.Button15.Location = new System.Drawing.Point(8, 216);
-      this.Button15.Text = (string)(@"Button15");
+      this.Button15.Text = "Button15";
       this.Button15.Click += new System.EventHandler(this.Buttons_Click);
       this.DigLabel.Location = new System.Drawing.Point(120, 8);
       this.DigLabel.Size = new System.Drawing.Size(96, 23);
-      this.DigLabel.Text = (string)(@"Label2");
+      this.DigLabel.Text = "Label2";
       this.ClientSize = new System.Drawing.Size(232, 293);
       this.Controls.Add(this.DigLabel);
       this.Controls.Add(this.Button13);
@@ -136,7 +136,7 @@ namespace InputUnit {
       this.Controls.Add(this.Button2);
       this.Controls.Add(this.Button1);
       this.MinimizeBox = false;
-      this.Text = (string)(@"LitroMerka");
+      this.Text = "LitroMerka";
       this.Resize += new System.EventHandler(this.InputForm_Resize);
       this.Load += new System.EventHandler(this.InputForm_Load);
     }
@@ -162,7 +162,7 @@ namespace InputUnit {
       Units.InputUnit.litres = 0;
       Units.InputUnit.priceperlitre = 0;
       Units.InputUnit.probeg = 0;
-      this.DigLabel.Text = (string)(@"");
+      this.DigLabel.Text = "";
       this.DigLabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace.Name, 16, FontStyle.Bold);
       this.DigLabel.Height = this.DigLabel.PreferredHeight;
       this.DigLabel.ForeColor = Color.Red;
@@ -197,14 +197,14 @@ namespace InputUnit {
             // key 5 with 76 by 50 cells sits at left 80, top fh + 54.
             btnl = (2 * ((((key) - 1) % 3) + 1)) + (((key) - 1) % 3) * btnw;
             btnt = (fh) + (2 * ((((key) - 1) / 3) + 1)) + (((key) - 1) / 3) * btnh;
-            ((this.Controls[i]) as Control).Width = btnw;
-            ((this.Controls[i]) as Control).Height = btnh;
-            ((this.Controls[i]) as Control).Top = btnt;
-            ((this.Controls[i]) as Control).Left = btnl;
-            ((this.Controls[i]) as Control).Font = new System.Drawing.Font(@"", 12, FontStyle.Bold);
-            ((this.Controls[i]) as Control).ForeColor = Color.Blue;
-            ((this.Controls[i]) as Control).BackColor = Color.LightYellow;
-            ((this.Controls[i]) as Control).Text = Units.InputUnit.Captions[(key) - 1];
+            this.Controls[i].Width = btnw;
+            this.Controls[i].Height = btnh;
+            this.Controls[i].Top = btnt;
+            this.Controls[i].Left = btnl;
+            this.Controls[i].Font = new System.Drawing.Font(@"", 12, FontStyle.Bold);
+            this.Controls[i].ForeColor = Color.Blue;
+            this.Controls[i].BackColor = Color.LightYellow;
+            this.Controls[i].Text = Units.InputUnit.Captions[(key) - 1];
           } // if
           i++;
         } while (i!=cp);
@@ -221,8 +221,8 @@ namespace InputUnit {
         if (Borland.Delphi.Units.System.eq(Borland.Delphi.Units.System.es(ch),SysUtils.DecimalSeparator.ToString()) == 0) {
           ch = '\x01';
         }
-        switch ((int)(ch)) {
-          case (int)('<'):
+        switch (ch) {
+          case '<':
             // Back leaves the form on the first step. Otherwise it returns one step and redisplays
             // the value stored for it.
             switch (Units.InputUnit.InputStep) {
@@ -238,8 +238,8 @@ namespace InputUnit {
             } // switch
             this.Label1.Text = Units.InputUnit.LabelCaptions[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1];
             break;
-          case (int)('Д'):
-          case (int)('>'):
+          case 'Д':
+          case '>':
             try {
               // Empty or unparsable text throws here and is swallowed below. Zero or negative
               // values are ignored. In both cases the step does not change.
@@ -293,7 +293,7 @@ namespace InputUnit {
                 } // if
                 else {
                   Units.InputUnit.InputStep = (Units.InputUnit.InputStep) + 1;
-                  this.DigLabel.Text = (string)(@"");
+                  this.DigLabel.Text = "";
                 } // else
                 this.Label1.Text = Units.InputUnit.LabelCaptions[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1];
               } // if
@@ -303,25 +303,25 @@ namespace InputUnit {
               Borland.Delphi.Units.System.ec =  null;
             } // catch
             break;
-          case (int)('C'):
-            this.DigLabel.Text = (string)(@"");
+          case 'C':
+            this.DigLabel.Text = "";
             break;
-          case (int)('1'):
-          case (int)('2'):
-          case (int)('3'):
-          case (int)('4'):
-          case (int)('5'):
-          case (int)('6'):
-          case (int)('7'):
-          case (int)('8'):
-          case (int)('9'):
-          case (int)('0'):
+          case '1':
+          case '2':
+          case '3':
+          case '4':
+          case '5':
+          case '6':
+          case '7':
+          case '8':
+          case '9':
+          case '0':
             // Entry is capped at 9 characters.
             if (((this.DigLabel.Text).Length) < 9) {
               this.DigLabel.Text = (this.DigLabel.Text) + ((sender) as Control).Text;
             } // if
             break;
-          case (int)('\x01'):
+          case '\x01':
             // The separator is accepted once, never on step 3 where the odometer is entered, and
             // only within the 9-character cap.
             if ((((((Borland.Delphi.Units.System.Pos(SysUtils.DecimalSeparator.ToString(), this.DigLabel.Text)) == 0)) && ((!(((Units.InputUnit.InputStep) == 3))))) && (((this.DigLabel.Text).Length) < 9))) {

@@ -166,7 +166,7 @@ namespace MainForm
             TDateTime TimeStamp;
             // Invalid combinations such as 31 February fail here, since the three pickers only
             // limit each part on its own.
-            if (SysUtils.TryEncodeDate((ushort)(int)YearUpDown.Value, (ushort)(int)MonthUpDown.Value, (ushort)(int)DayUpDown.Value, out TimeStamp))
+            if (SysUtils.TryEncodeDate((ushort)YearUpDown.Value, (ushort)MonthUpDown.Value, (ushort)DayUpDown.Value, out TimeStamp))
             {
                 SelectForm = new SelectUnit.SelectForm();
                 if (SelectForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
@@ -265,7 +265,7 @@ namespace MainForm
                                         // If the new odometer reading is not greater than the last
                                         // row of the car's view, an equal reading included, the
                                         // user is asked to confirm, with No as the default button.
-                                        if (InputUnit.Units.InputUnit.probeg <= SysUtils.StrToInt(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1]["PROBEG"]))))
+                                        if (InputUnit.Units.InputUnit.probeg <= SysUtils.StrToInt(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1]["PROBEG"])))
                                         {
                                             if (System.Windows.Forms.MessageBox.Show("Введеное значение пробега меньше предыдущего! Сохранить данные?", "LitroMerka", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2) != System.Windows.Forms.DialogResult.Yes)
                                             {
@@ -353,9 +353,9 @@ namespace MainForm
             ExitButton.BackColor = Color.LightYellow;
 
             // The year must lie within the picker's 2000 to 2100 range, or setting Value throws.
-            YearUpDown.Value = (decimal)TDateTime.Now().Year();
-            MonthUpDown.Value = (decimal)TDateTime.Now().Month();
-            DayUpDown.Value = (decimal)TDateTime.Now().Day();
+            YearUpDown.Value = TDateTime.Now().Year();
+            MonthUpDown.Value = TDateTime.Now().Month();
+            DayUpDown.Value = TDateTime.Now().Day();
         }
 
         private void frmMain_Resize(object sender, System.EventArgs e)
@@ -393,8 +393,8 @@ namespace MainForm
                             // Sorting by odometer makes the first row the lowest reading and the
                             // last row the highest, so their difference is the distance covered.
                             JustADataUnit.Units.JustADataUnit.Global_DataView1.Sort = "PROBEG";
-                            kmAmount = SysUtils.StrToInt(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1]["PROBEG"])))
- - SysUtils.StrToInt(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[0]["PROBEG"])));
+                            kmAmount = SysUtils.StrToInt(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1]["PROBEG"]))
+ - SysUtils.StrToInt(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[0]["PROBEG"]));
                             SumMoney = 0;
                             SummLitres = 0;
                             int stop_ = JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1;
@@ -404,8 +404,8 @@ namespace MainForm
                             // and 35 litres give 1000 km and 65 litres, so 6.5 l/100 km.
                             for (I = 1; I <= stop_; I++)
                             {
-                                SumMoney += SysUtils.StrToFloat(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"])));
-                                SummLitres += SysUtils.StrToFloat(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"])));
+                                SumMoney += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"]));
+                                SummLitres += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"]));
                             }
                             SumMoney2 = 0;
                             SummLitres2 = 0;
@@ -414,8 +414,8 @@ namespace MainForm
                             // fill-up of the car, unlike the sums used for the per-km figures.
                             for (I = 0; I <= stop_2; I++)
                             {
-                                SumMoney2 += SysUtils.StrToFloat(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"])));
-                                SummLitres2 += SysUtils.StrToFloat(Convert.ToString(((object)JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"])));
+                                SumMoney2 += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"]));
+                                SummLitres2 += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"]));
                             }
                         }
                         catch (Exception)

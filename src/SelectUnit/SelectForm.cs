@@ -44,22 +44,22 @@ namespace SelectUnit {
       this.Button_PL.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.Button_PL.Location = new System.Drawing.Point(8, 136);
       this.Button_PL.Size = new System.Drawing.Size(216, 56);
-      this.Button_PL.Text = (string)(@"Цена за литр + Литры");
+      this.Button_PL.Text = "Цена за литр + Литры";
       this.Button_PL.Click += new System.EventHandler(this.Button_PL_Click);
       this.Button_PS.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.Button_PS.Location = new System.Drawing.Point(8, 72);
       this.Button_PS.Size = new System.Drawing.Size(216, 56);
-      this.Button_PS.Text = (string)(@"Цена за литр + Сумма");
+      this.Button_PS.Text = "Цена за литр + Сумма";
       this.Button_PS.Click += new System.EventHandler(this.Button_PS_Click);
       this.Button_LS.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.Button_LS.Location = new System.Drawing.Point(8, 8);
       this.Button_LS.Size = new System.Drawing.Size(216, 56);
-      this.Button_LS.Text = (string)(@"Литры + Сумма");
+      this.Button_LS.Text = "Литры + Сумма";
       this.Button_LS.Click += new System.EventHandler(this.Button_LS_Click);
       this.Button_MM.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.Button_MM.Location = new System.Drawing.Point(8, 232);
       this.Button_MM.Size = new System.Drawing.Size(216, 56);
-      this.Button_MM.Text = (string)(@"Отмена");
+      this.Button_MM.Text = "Отмена";
       this.Button_MM.Click += new System.EventHandler(this.Button_MM_Click);
       this.ClientSize = new System.Drawing.Size(232, 293);
       this.Controls.Add(this.Button_MM);
@@ -67,7 +67,7 @@ namespace SelectUnit {
       this.Controls.Add(this.Button_PS);
       this.Controls.Add(this.Button_LS);
       this.MinimizeBox = false;
-      this.Text = (string)(@"LitroMerka");
+      this.Text = "LitroMerka";
       this.Resize += new System.EventHandler(this.SelectForm_Resize);
       this.Load += new System.EventHandler(this.SelectForm_Load);
     }
