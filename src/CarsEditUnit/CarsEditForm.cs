@@ -216,7 +216,6 @@ namespace CarsEditUnit
             ScreenX = Screen.PrimaryScreen.WorkingArea.Width;
             int ScreenY;
             int ColCARS;
-            int ECount;
             int i;
             int BtnH;
             ScreenY = Screen.PrimaryScreen.WorkingArea.Height;
@@ -234,14 +233,12 @@ namespace CarsEditUnit
                 // The schema is read before the data so the tables and columns come from it.
                 JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXmlSchema(CarsEditUnit.Units.CarsEditUnit.XmlSchema);
                 JustADataUnit.Units.JustADataUnit.Global_DataSet1.ReadXml(CarsEditUnit.Units.CarsEditUnit.XmlDATA);
-                // With no CARS table, ColCARS stays 0, ECount becomes -1 and the loop adds
-                // nothing.
+                // With no CARS table, ColCARS stays 0 and the loop adds nothing.
                 if (JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables.IndexOf("CARS") != -1)
                 {
                     ColCARS = JustADataUnit.Units.JustADataUnit.Global_DataSet1.Tables["CARS"].Rows.Count;
                 }
-                ECount = ColCARS - 1;
-                for (i = 0; i <= ECount; i++)
+                for (i = 0; i <= ColCARS - 1; i++)
                 {
                     // Items are added in row order. Delete and rename depend on this because they
                     // use the list index as the row index.
@@ -446,7 +443,7 @@ namespace CarsEditUnit
             /// <summary>
             /// Creates a new CarsEditForm through the class reference.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() { object tmpresult = new CarsEditForm(); return tmpresult; }
+            public virtual object __n44d8890f883820620ec58307() { return new CarsEditForm(); }
         }
     }
 }

@@ -188,9 +188,7 @@ namespace CarsUnit
                                // TDateTime number, and formatted to 15 significant digits before
                                // it goes into the Double column.
                                DT = (global::Borland.Vcl.TDateTime)(((global::System.DateTime)(((JustADataUnit.Units.JustADataUnit.Global_DataSet1).Tables["FUEL"]).Rows[i]["DATA"])).ToLocalTime());
-                               double D = (double)DT;
-                               string DStr = global::Borland.Vcl.Units.SysUtils.FloatToStrF(D, global::Borland.Vcl.TFloatFormat.ffGeneral, 15, 0);
-                               R["DATA"] = DStr;
+                               R["DATA"] = global::Borland.Vcl.Units.SysUtils.FloatToStrF(DT, global::Borland.Vcl.TFloatFormat.ffGeneral, 15, 0);
                            }
                            else
                            {

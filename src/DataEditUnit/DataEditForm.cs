@@ -386,8 +386,7 @@ namespace DataEditUnit {
                 // This puts the time back onto the new date, so editing only the day keeps the
                 // stored time.
                 dt = d + DataEditUnit.Units.DataEditUnit.OldTime;
-                string s = SysUtils.FloatToStrF(dt, TFloatFormat.ffGeneral, 15, 0);
-                DataEditUnit.Units.DataEditUnit.gs_DATA = s;
+                DataEditUnit.Units.DataEditUnit.gs_DATA = SysUtils.FloatToStrF(dt, TFloatFormat.ffGeneral, 15, 0);
                 DataEditUnit.Units.DataEditUnit.gs_PROBEG = TextBox2.Text;
                 DataEditUnit.Units.DataEditUnit.gs_LITRES = TextBox3.Text;
                 DataEditUnit.Units.DataEditUnit.gs_SUMMA = TextBox4.Text;

@@ -22,8 +22,7 @@ namespace InputUnit {
         TRuntimeHelpersHelper.RunClassConstructor(typeof(InputForm).TypeHandle);
       }
       virtual public object CreateInstance() {
-        object result = (object)new InputForm();
-        return result;
+        return new InputForm();
       }
     } // InputForm.MetaClass
     
@@ -166,8 +165,7 @@ namespace InputUnit {
       this.DigLabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace.Name, 16, FontStyle.Bold);
       this.DigLabel.Height = this.DigLabel.PreferredHeight;
       this.DigLabel.ForeColor = Color.Red;
-      Rectangle r1 = Screen.PrimaryScreen.WorkingArea;
-      kx = r1.Width;
+      kx = Screen.PrimaryScreen.WorkingArea.Width;
       ky = (Screen.PrimaryScreen.WorkingArea.Height);
       this.Label1.Text = Units.InputUnit.LabelCaptions[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1];
       this.Label1.Top = 2;
@@ -232,8 +230,7 @@ namespace InputUnit {
               case 2:
               case 3:
                 Units.InputUnit.InputStep = (Units.InputUnit.InputStep) - 1;
-                string s1 = SysUtils.FloatToStrF(Units.InputUnit.Datas[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1], TFloatFormat.ffGeneral, 15, 0);
-                this.DigLabel.Text = s1;
+                this.DigLabel.Text = SysUtils.FloatToStrF(Units.InputUnit.Datas[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1], TFloatFormat.ffGeneral, 15, 0);
                 break;
             } // switch
             this.Label1.Text = Units.InputUnit.LabelCaptions[(Units.InputUnit.TypeOfInput) - 1, (Units.InputUnit.InputStep) - 1];

@@ -282,8 +282,7 @@ namespace MainForm
                                     double FullDataTime = TimeStamp + TDateTime.TheTime();
                                     // Fifteen significant digits keep the fractional time-of-day
                                     // part of the value.
-                                    string DATA = SysUtils.FloatToStrF(FullDataTime, TFloatFormat.ffGeneral, 15, 0);
-                                    NewRow["DATA"] = DATA;
+                                    NewRow["DATA"] = SysUtils.FloatToStrF(FullDataTime, TFloatFormat.ffGeneral, 15, 0);
                                     NewRow["PROBEG"] = InputUnit.Units.InputUnit.probeg;
                                     NewRow["LITRES"] = InputUnit.Units.InputUnit.litres;
                                     NewRow["SUMMA"] = InputUnit.Units.InputUnit.summa;
@@ -397,22 +396,20 @@ namespace MainForm
  - SysUtils.StrToInt(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[0]["PROBEG"]));
                             SumMoney = 0;
                             SummLitres = 0;
-                            int stop_ = JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1;
                             // Starts at 1, so the first fill-up after sorting is left out of
                             // consumption, because its fuel was bought before the measured
                             // distance began. Example: readings 1000, 1500 and 2000 with 40, 30
                             // and 35 litres give 1000 km and 65 litres, so 6.5 l/100 km.
-                            for (I = 1; I <= stop_; I++)
+                            for (I = 1; I <= JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1; I++)
                             {
                                 SumMoney += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"]));
                                 SummLitres += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"]));
                             }
                             SumMoney2 = 0;
                             SummLitres2 = 0;
-                            int stop_2 = JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1;
                             // Starts at 0, so the litres and money totals shown include every
                             // fill-up of the car, unlike the sums used for the per-km figures.
-                            for (I = 0; I <= stop_2; I++)
+                            for (I = 0; I <= JustADataUnit.Units.JustADataUnit.Global_DataView1.Count - 1; I++)
                             {
                                 SumMoney2 += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["SUMMA"]));
                                 SummLitres2 += SysUtils.StrToFloat(Convert.ToString(JustADataUnit.Units.JustADataUnit.Global_DataView1[I]["LITRES"]));

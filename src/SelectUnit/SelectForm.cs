@@ -20,8 +20,7 @@ namespace SelectUnit {
         TRuntimeHelpersHelper.RunClassConstructor(typeof(SelectForm).TypeHandle);
       }
       virtual public object CreateInstance() {
-        object result = (object)new SelectForm();
-        return result;
+        return new SelectForm();
       }
     } // SelectForm.MetaClass
     
@@ -81,8 +80,7 @@ namespace SelectUnit {
       int h;
       int w;
       int sh;
-      Rectangle r1 = Screen.PrimaryScreen.WorkingArea;
-      w = r1.Width;
+      w = Screen.PrimaryScreen.WorkingArea.Width;
       sh = (Screen.PrimaryScreen.WorkingArea.Height);
       // Four equal buttons are stacked with 2-pixel gaps. Example: a working area 290 high gives h
       // = 70 and tops 2, 74, 146 and 218.

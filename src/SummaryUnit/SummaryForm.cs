@@ -195,8 +195,7 @@ namespace SummaryUnit
         {
             int ScreenWidth;
             int ScreenHeight;
-            Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
-            ScreenWidth = workingArea.Width;
+            ScreenWidth = Screen.PrimaryScreen.WorkingArea.Width;
             ScreenHeight = Screen.PrimaryScreen.WorkingArea.Height;
             SumKMLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.SumKM);
             CountFUELSLabel.Text = Borland.Vcl.Units.SysUtils.Trim(Units.SummaryUnit.CountFUELS);

@@ -16,8 +16,7 @@ namespace Borland.Delphi {
       /// </summary>
       public static RuntimeRequiredAttribute.MetaClass SingleInstance = new RuntimeRequiredAttribute.MetaClass();
       virtual public object CreateInstance(Type AType) {
-        object result = (object)new RuntimeRequiredAttribute(AType);
-        return result;
+        return new RuntimeRequiredAttribute(AType);
       }
     } // RuntimeRequiredAttribute.MetaClass
     

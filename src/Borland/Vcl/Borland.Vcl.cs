@@ -34,8 +34,7 @@ namespace Borland.Vcl {
     [TMethod(0x26)]
     public static CultureInfo CurrentCulture() {
       // Returns the culture of the calling thread, not a process-wide setting.
-      CultureInfo result = CultureInfo.CurrentCulture;
-      return result;
+      return CultureInfo.CurrentCulture;
     }
   }
 }

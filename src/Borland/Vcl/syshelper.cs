@@ -155,11 +155,11 @@ namespace Borland.Vcl
             /// <summary>
             /// The three factory overloads match the three public constructors one to one.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307() { object tmpresult = new EAbort(); return tmpresult; }
+            public virtual object __n44d8890f883820620ec58307() { return new EAbort(); }
 
-            public virtual object __n44d8890f883820620ec58307(string message) { object tmpresult = new EAbort(message); return tmpresult; }
+            public virtual object __n44d8890f883820620ec58307(string message) { return new EAbort(message); }
 
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException) { object tmpresult = new EAbort(message, innerException); return tmpresult; }
+            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException) { return new EAbort(message, innerException); }
 
         }
     }
@@ -207,22 +207,19 @@ namespace Borland.Vcl
         [TMethod(36)]
         public static System.Exception CreateFmt(Borland.Delphi.b /* class of TObject */ Self, [In] string Msg,  [In] params object[] Args)
         {
-        	System.Exception result = CreateMsg(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
-            return result;
+            return CreateMsg(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
         }
 
         [TMethod(36)]
         public static System.Exception CreateHelp(Borland.Delphi.b /* class of TObject */ Self, [In] string Msg, int AHelpContext)
         {
-            System.Exception result = CreateMsg(Self, Msg);
-            return result;
+            return CreateMsg(Self, Msg);
         }
 
         [TMethod(36)]
         public static System.Exception CreateFmtHelp(Borland.Delphi.b /* class of TObject */ Self, [In] string Msg, [In] object[] Args, int AHelpContext)
         {
-        	System.Exception result = CreateMsg(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
-            return result;
+            return CreateMsg(Self, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
         }
 
         /// <summary>
@@ -251,8 +248,7 @@ namespace Borland.Vcl
         [TMethod(129)]
         public int GetHResult()
         {
-            int result = HResult(this.FInstance as System.Exception);
-            return result;
+            return HResult(this.FInstance as System.Exception);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace Garvezo.WindowsCE {
     [TMethod(0x20)]
     static public Size get_AutoScaleBaseSize(Form Self) {
       // Always reports (-1, -1), whatever form is given.
-      Size result = new Size(-1, -1);
-      return result;
+      return new Size(-1, -1);
     }
     [SpecialName]
     [TMethod(0x20)]
@@ -29,9 +28,7 @@ namespace Garvezo.WindowsCE {
     }
     [TMethod(0x81)]
     public Size GetAutoScaleBaseSize() {
-      Size result;
-      result = FormHelper.get_AutoScaleBaseSize(FInstance as Form);
-      return result;
+      return FormHelper.get_AutoScaleBaseSize(FInstance as Form);
     }
   }
 }
