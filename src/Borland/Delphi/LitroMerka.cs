@@ -45,10 +45,10 @@ namespace Borland.Vcl
     /// values above int.MaxValue fall outside the declared subrange.
     /// </summary>
     [TSubrange]
-    [TUInt32Subrange(1, 2147483647, typeof(uint))]
+    [TUInt32Subrange(1, int.MaxValue, typeof(uint))]
     public enum TSoundexLength : uint {
         MinValue = 1, 
-        MaxValue = 2147483647
+        MaxValue = int.MaxValue
     }
 
     public delegate bool TCompareTextProc(string AText, string AOther);
@@ -81,7 +81,7 @@ namespace Borland.Vcl.Units
             MinExtended = double.MinValue;
             MaxExtended = double.MaxValue;
             // This is one above long.MinValue, which keeps the range symmetric around zero.
-            MinComp = -9223372036854775807;
+            MinComp = -long.MaxValue;
             MaxComp = long.MaxValue;
             C1 = 1E-15;
             C2 = 1E-12;
