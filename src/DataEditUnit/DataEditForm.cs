@@ -501,8 +501,8 @@ namespace DataEditUnit {
 
     public DataEditForm() {
       InitializeComponent();
-      // This is added after InitializeComponent, so it runs after DataEditForm_Load has filled the text
-      // boxes.
+      // This is added after InitializeComponent, so it runs after DataEditForm_Load has filled
+      // the text boxes.
       this.Load += new EventHandler(Form_Load_InitializeInputPanel);
     }
 
